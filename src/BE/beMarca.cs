@@ -1,0 +1,6 @@
+namespace BE
+{
+    public class beMarca
+    {
+    }
+}

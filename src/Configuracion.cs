@@ -1,0 +1,9 @@
+using System.Configuration;
+
+namespace DA
+{
+    public class Configuracion
+    {
+        public static string GetConnection => ConfigurationManager.ConnectionStrings["Conexion"].ConnectionString;
+    }
+}
